@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
@@ -462,6 +463,9 @@ namespace CCCreator
             // Handlers are wired here rather than in InitializeComponent. Each is removed before
             // being added, so running Load again does not attach duplicates.
             FormClosing += CCCGui_FormClosing;
+            // Mono makes the binding context only when first asked (by a combo cell's Items), and
+            // then moves every grid's current cell; asked here, before the handlers are attached.
+            BindingContext.ToString();
             
             // Owner drawing is needed for tabControl1_DrawItem to colour the tab headers.
             tabControl1.DrawMode = TabDrawMode.OwnerDrawFixed;
@@ -500,11 +504,11 @@ namespace CCCreator
             chkSkipDummy.Visible = true;
             chkFlaggedOnly.Visible = true;
             if (config.BY0Profile != null)
-                dataGridView1 = CloneDataGrid(config.BY0Profile);
+                TableToGrid(config.BY0Profile, dataGridView1);
             if (config.AcceptedBYs != null)
-                dataGridView2 = CloneDataGrid(config.AcceptedBYs);
+                TableToGrid(config.AcceptedBYs, dataGridView2);
             if (config.CommonNames != null)
-                dataGridView5 = CloneDataGrid(config.CommonNames);
+                TableToGrid(config.CommonNames, dataGridView5);
         }
 
         private void DataGridView5_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -572,9 +576,9 @@ namespace CCCreator
             // Asks the host to reload its data so the dummy profile written earlier shows up. The
             // three tables are then saved to settings.
             DVDProfilerAPI.RequeryDatabase();
-            config.CommonNames = CloneDataGrid(dataGridView5);
-            config.BY0Profile = CloneDataGrid(dataGridView1);
-            config.AcceptedBYs = CloneDataGrid(dataGridView2);
+            config.CommonNames = GridToTable(dataGridView5);
+            config.BY0Profile = GridToTable(dataGridView1);
+            config.AcceptedBYs = GridToTable(dataGridView2);
             config.Save();
         }
 
@@ -608,6 +612,55 @@ namespace CCCreator
             dataGridView.AllowUserToAddRows = false;
             dataGridView.Refresh();
             return dataGridView;
+        }
+
+        /// <summary>
+        /// Copies a grid's rows into a table that the settings can store: one column per grid
+        /// column, and for a combo column one more that holds its list, one item a line.
+        /// </summary>
+        public System.Data.DataTable GridToTable(DataGridView grid)
+        {
+            var table = new System.Data.DataTable(grid.Name);
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                table.Columns.Add(column.Name);
+                if (column is DataGridViewComboBoxColumn)
+                    table.Columns.Add(column.Name + "Items");
+            }
+            foreach (DataGridViewRow row in grid.Rows)
+            {
+                if (row.IsNewRow)
+                    continue;
+                System.Data.DataRow tableRow = table.NewRow();
+                foreach (DataGridViewCell cell in row.Cells)
+                {
+                    tableRow[grid.Columns[cell.ColumnIndex].Name] = cell.Value == null ? "" : cell.Value.ToString();
+                    if (cell is DataGridViewComboBoxCell)
+                        tableRow[grid.Columns[cell.ColumnIndex].Name + "Items"] = string.Join("\n", ((DataGridViewComboBoxCell)cell).Items.Cast<object>());
+                }
+                table.Rows.Add(tableRow);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// Replaces the rows of a grid on screen with the rows of a table made by GridToTable.
+        /// </summary>
+        public void TableToGrid(System.Data.DataTable table, DataGridView grid)
+        {
+            grid.Rows.Clear();
+            foreach (System.Data.DataRow tableRow in table.Rows)
+            {
+                DataGridViewRow row = new DataGridViewRow();
+                row.CreateCells(grid);
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    if (row.Cells[column.Index] is DataGridViewComboBoxCell)
+                        ((DataGridViewComboBoxCell)row.Cells[column.Index]).Items.AddRange(tableRow[column.Name + "Items"].ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                    row.Cells[column.Index].Value = tableRow[column.Name];
+                }
+                grid.Rows.Add(row);
+            }
         }
 
         private void WebBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -684,7 +737,7 @@ namespace CCCreator
             populateHeadShot(dataGridView, selectedrow, new int[] { 1, 2, 3, 4 }, pid, type);
             
             // Column 6 is the variant combo. Its current text becomes the article title.
-            string name = dataGridView.Rows[selectedrow].Cells[6].Value.ToString();
+            string name = Convert.ToString(dataGridView.Rows[selectedrow].Cells[6].Value);
             string link = "https://en.wikipedia.org/wiki/" + name;
             showWebBrowser(link);
         }
@@ -724,9 +777,9 @@ namespace CCCreator
             populateHeadShot(dataGridView, selectedrow, new int[] { 1, 2, 3, 4 }, pid, type);
             
             // Column 7 is the hidden UrlRef column filled from the accepted birth years page.
-            if (!string.IsNullOrWhiteSpace(dataGridView.SelectedRows[0].Cells[7].EditedFormattedValue.ToString()))
+            if (!string.IsNullOrWhiteSpace(dataGridView.Rows[selectedrow].Cells[7].EditedFormattedValue.ToString()))
             {
-                string link = dataGridView.SelectedRows[0].Cells[7].EditedFormattedValue.ToString();
+                string link = dataGridView.Rows[selectedrow].Cells[7].EditedFormattedValue.ToString();
 
                 showWebBrowser(link);    
             }
@@ -743,14 +796,14 @@ namespace CCCreator
                 selectedrow = dataGridView.SelectedRows[0].Index;
             }
             
-            // Column 7 holds the profile combo and column 6 the Cast/Crew type. Both cells must be
-            // non-null, because ToString is called before the null test.
-            string pid = dataGridView.Rows[selectedrow].Cells[7].Value.ToString() == null ? "" : dataGridView.Rows[selectedrow].Cells[7].Value.ToString();
-            string type = dataGridView.Rows[selectedrow].Cells[6].Value.ToString() == null ? "" : dataGridView.Rows[selectedrow].Cells[6].Value.ToString();
+            // Column 7 holds the profile combo and column 6 the Cast/Crew type. Empty cells (as in
+            // the new row) give "".
+            string pid = dataGridView.Rows[selectedrow].Cells[7].Value == null ? "" : dataGridView.Rows[selectedrow].Cells[7].Value.ToString();
+            string type = dataGridView.Rows[selectedrow].Cells[6].Value == null ? "" : dataGridView.Rows[selectedrow].Cells[6].Value.ToString();
             
             populateHeadShot(dataGridView, selectedrow, new int[] { 1, 2, 3, 4 }, pid, type);
             
-            string name = dataGridView.Rows[selectedrow].Cells[0].Value.ToString();
+            string name = Convert.ToString(dataGridView.Rows[selectedrow].Cells[0].Value);
             string link =  "https://en.wikipedia.org/wiki/" + name;
             showWebBrowser(link);
         }
@@ -841,7 +894,9 @@ namespace CCCreator
                     // of variants. The first variant is preselected when there is one.
                     DataGridViewComboBoxCell cb = new DataGridViewComboBoxCell();
                     cb.Items.AddRange(credits[i].variants);
-                    dataGridViewRow[i].Cells[6] = cb;
+                    // Removed and inserted, since Mono's indexer setter inserts without replacing.
+                    dataGridViewRow[i].Cells.RemoveAt(6);
+                    dataGridViewRow[i].Cells.Insert(6, cb);
                     
                     if(cb.Items.Count > 0)
                         cb.Value = cb.Items[0];
@@ -1392,7 +1447,9 @@ namespace CCCreator
                             variantsArr[i].pids = new DataGridViewComboBoxCell();
                         // The profile combo cell from step 1 becomes the row's cell, and its first
                         // profile id is preselected.
-                        dataGridViewRow[i].Cells[7] = (DataGridViewCell)variantsArr[i].pids;
+                        // Removed and inserted, since Mono's indexer setter inserts without replacing.
+                        dataGridViewRow[i].Cells.RemoveAt(7);
+                        dataGridViewRow[i].Cells.Insert(7, (DataGridViewCell)variantsArr[i].pids);
                         if (variantsArr[i].pids.Items.Count > 0)
                             variantsArr[i].pids.Value = (object)(variantsArr[i].pids.Items[0].ToString());
 
@@ -1563,9 +1620,9 @@ namespace CCCreator
 
         private void saveAllDataToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            config.CommonNames = CloneDataGrid(dataGridView5);
-            config.BY0Profile = CloneDataGrid(dataGridView1);
-            config.AcceptedBYs = CloneDataGrid(dataGridView2);
+            config.CommonNames = GridToTable(dataGridView5);
+            config.BY0Profile = GridToTable(dataGridView1);
+            config.AcceptedBYs = GridToTable(dataGridView2);
             config.Save();
         }
 
@@ -1574,11 +1631,11 @@ namespace CCCreator
             // Reload discards unsaved changes and returns the tables last written by Save.
             config.Reload();
             if (config.BY0Profile != null)
-                dataGridView1 = CloneDataGrid(config.BY0Profile);
+                TableToGrid(config.BY0Profile, dataGridView1);
             if (config.AcceptedBYs != null)
-                dataGridView2 = CloneDataGrid(config.AcceptedBYs);
+                TableToGrid(config.AcceptedBYs, dataGridView2);
             if (config.CommonNames != null)
-                dataGridView5 = CloneDataGrid(config.CommonNames);
+                TableToGrid(config.CommonNames, dataGridView5);
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)

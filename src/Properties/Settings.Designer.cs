@@ -27,9 +27,9 @@ namespace CCCreator.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public System.Windows.Forms.DataGridView BY0Profile {
+        public System.Data.DataTable BY0Profile {
             get {
-                return ((System.Windows.Forms.DataGridView)(this["BY0Profile"]));
+                return ((System.Data.DataTable)(this["BY0Profile"]));
             }
             set {
                 this["BY0Profile"] = value;
@@ -38,9 +38,9 @@ namespace CCCreator.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public System.Windows.Forms.DataGridView CommonNames {
+        public System.Data.DataTable CommonNames {
             get {
-                return ((System.Windows.Forms.DataGridView)(this["CommonNames"]));
+                return ((System.Data.DataTable)(this["CommonNames"]));
             }
             set {
                 this["CommonNames"] = value;
@@ -49,9 +49,9 @@ namespace CCCreator.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public System.Windows.Forms.DataGridView AcceptedBYs {
+        public System.Data.DataTable AcceptedBYs {
             get {
-                return ((System.Windows.Forms.DataGridView)(this["AcceptedBYs"]));
+                return ((System.Data.DataTable)(this["AcceptedBYs"]));
             }
             set {
                 this["AcceptedBYs"] = value;
