@@ -90,7 +90,7 @@ namespace CCCreator
                         // "Maria de_la_Cruz", which gives first "Maria" and last "de la Cruz".
                         // Only the first occurrence of each marker is replaced. A marker at the
                         // very start is ignored because the index must be above 0.
-                        string[] ms = { " DEL ", " Del ", " del ", " DAL ", " Dal ", " dal ", " von ", " VON ", " Von ", " van ", " VAN ", "  Van", " LE ", " le ", " Le ", " la ", " LA ", " La ", " DI ", " di ", " Di ", " DE ", " de ", " De " };
+                        string[] ms = { " DEL ", " Del ", " del ", " DAL ", " Dal ", " dal ", " von ", " VON ", " Von ", " van ", " VAN ", " Van ", " LE ", " le ", " Le ", " la ", " LA ", " La ", " DI ", " di ", " Di ", " DE ", " de ", " De " };
                         foreach (var m in ms)
                         {
                             int index = value.IndexOf(m);
@@ -462,6 +462,7 @@ namespace CCCreator
         {
             // Handlers are wired here rather than in InitializeComponent. Each is removed before
             // being added, so running Load again does not attach duplicates.
+            FormClosing -= CCCGui_FormClosing;
             FormClosing += CCCGui_FormClosing;
             // Mono makes the binding context only when first asked (by a combo cell's Items), and
             // then moves every grid's current cell; asked here, before the handlers are attached.
@@ -469,6 +470,7 @@ namespace CCCreator
             
             // Owner drawing is needed for tabControl1_DrawItem to colour the tab headers.
             tabControl1.DrawMode = TabDrawMode.OwnerDrawFixed;
+            tabControl1.DrawItem -= tabControl1_DrawItem;
             tabControl1.DrawItem += tabControl1_DrawItem;
 
             // Seeds TabColors for every page. DrawItem indexes the dictionary without checking, so
@@ -489,13 +491,16 @@ namespace CCCreator
             dataGridView2.SelectionChanged += DataGridView2_SelectionChanged;
             dataGridView4.SelectionChanged += DataGridView4_SelectionChanged;
             dataGridView5.SelectionChanged += DataGridView5_SelectionChanged;
+            dataGridView5.EditingControlShowing -= DataGridView5_EditingControlShowing;
             dataGridView5.EditingControlShowing += DataGridView5_EditingControlShowing;
             
             tabControl1.SelectedIndexChanged -= TabControl1_SelectedIndexChanged;
             tabControl1.SelectedIndexChanged += TabControl1_SelectedIndexChanged;
             
+            webBrowser1.DocumentCompleted -= this.WebBrowser1_DocumentCompleted;
             webBrowser1.DocumentCompleted += this.WebBrowser1_DocumentCompleted;
         
+            dataGridView1.DoubleClick -= DataGridView1_DoubleClick;
             dataGridView1.DoubleClick += DataGridView1_DoubleClick;
 
             // Reload reads the last saved tables from the user settings before the grids are

@@ -131,7 +131,7 @@ namespace HostStandIn
         }
 
         private object[] Ids(Func<Profile, bool> which) { return Profiles.Where(which).Select(p => (object)p.ProfileID).ToArray(); }
-        public object GetAllProfileIDs() { return Ids(p => true); }
+        public virtual object GetAllProfileIDs() { return Ids(p => true); }
         public object GetFlaggedProfileIDs() { return Ids(p => p.Flagged); }
 
         /// <summary>Gives a copy, as a host gives a profile that is only kept when it is saved.</summary>

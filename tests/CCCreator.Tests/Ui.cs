@@ -27,14 +27,19 @@ namespace CCCreator.Tests
             thread.Start();
         }
 
+        /// <summary>What failed in a WhenShown action, thrown again when the test's Run ends.</summary>
+        private static Exception shownError;
+
         public static void Run(Action action)
         {
             Exception error = null;
+            shownError = null;
             using (var done = new ManualResetEventSlim())
             {
                 queue.Add(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
                 done.Wait();
             }
+            error = shownError ?? error;
             if (error != null) throw new Exception(error.Message, error);
         }
 
@@ -47,7 +52,8 @@ namespace CCCreator.Tests
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text.Contains(title));
                 if (form == null) return;
                 timer.Stop();
-                action(form);
+                try { action(form); }
+                catch (Exception error) { shownError = shownError ?? error; form.Close(); }
             };
             timer.Start();
         }

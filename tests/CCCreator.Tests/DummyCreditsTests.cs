@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HostStandIn;
+using Xunit;
+
+namespace CCCreator.Tests
+{
+    public class DummyCreditsTests
+    {
+        /// <summary>A host whose profile list holds an id it can't open.</summary>
+        private class HostWithLostProfile : HostApi
+        {
+            public HostWithLostProfile(string collection) : base(collection) { }
+            public override object GetAllProfileIDs() { return ((object[])base.GetAllProfileIDs()).Concat(new object[] { "P404" }).ToArray(); }
+        }
+
+        private static string Collection(string profiles)
+        {
+            string file = Path.Combine(Ui.Folder, Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<Collection>" + profiles + "</Collection>");
+            return file;
+        }
+
+        /// <summary>Opens the plug-in's window from the host's menu, runs the action in it, then closes it.</summary>
+        private static void InWindow(HostApi api, Action<Form> action)
+        {
+            api.Plugin = new SubPlugin();
+            api.Plugin.Load(api);
+            Ui.WhenShown("Cast Crew Creator", f => { action(f); f.Close(); });
+            api.MenuItems.Values.Single().PerformClick();
+            api.Plugin.Unload();
+        }
+
+        private static void CreateDummyCredits(Form gui, bool flaggedOnly, bool skipDummy)
+        {
+            Ui.Get<CheckBox>(gui, "chkFlaggedOnly").Checked = flaggedOnly;
+            Ui.Get<CheckBox>(gui, "chkSkipDummy").Checked = skipDummy;
+            Ui.Click(gui, "createDummyCreditsToolStripMenuItem");
+        }
+
+        private static string[] Rows(Form gui)
+        {
+            return Ui.Get<DataGridView>(gui, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Take(7).Select(c => c.Value))).ToArray();
+        }
+
+        private static Profile Dummy(HostApi api) { return api.Profiles.Single(p => p.Title == "Cast and Crew Dummy Profile"); }
+
+        [Fact]
+        public void CreateDummyCreditsSavesTheMissingCreditsAndListsThem()
+        {
+            Ui.Run(() =>
+            {
+                var api = new HostApi(Ui.Sample);
+                InWindow(api, gui =>
+                {
+                    CreateDummyCredits(gui, false, true);
+                    Assert.Equal(new[] {
+                        "Dick Van_Dyke|Dick||Van_Dyke|1925|Sailor|Cast",
+                        "John Smith|John||Smith|1950|Captain|Cast",
+                        "Robert De_Niro|Robert||De_Niro|1943|Stranger|Cast",
+                        "Ada Price|Ada||Price|1971||Crew" }, Rows(gui));
+                    var profiles = (DataGridViewComboBoxCell)Ui.Get<DataGridView>(gui, "dataGridView1").Rows[1].Cells[7];
+                    Assert.Equal(new object[] { "P001", "P002" }, profiles.Items.Cast<object>());
+                    Assert.Equal("Dummy profile completed and addted to Wishlist.", Ui.Get<TextBox>(gui, "txtStatus").Text);
+                });
+                Profile dummy = Dummy(api);
+                Assert.Equal(3, dummy.CollectionType);
+                Assert.Equal(new[] { "Dick Van Dyke", "John Smith", "Robert De Niro" }, dummy.Cast.Select(c => c.First + " " + c.Last));
+                Assert.Equal("Ada Price", dummy.Crew.Single().First + " " + dummy.Crew.Single().Last);
+            });
+        }
+
+        [Fact]
+        public void FlaggedOnlyAndSkipDummyChooseTheProfilesRead()
+        {
+            Ui.Run(() =>
+            {
+                var api = new HostApi(Ui.Sample);
+                InWindow(api, gui =>
+                {
+                    CreateDummyCredits(gui, true, true);
+                    Assert.Equal(new[] { "Dick", "John", "Mary", "Steven" }, Rows(gui).Select(r => r.Split('|')[1]));
+
+                    CreateDummyCredits(gui, false, true);
+                    Assert.Equal(4, Rows(gui).Length);
+                    // The earlier dummy profile's credits (birth year 1) count once it is read.
+                    CreateDummyCredits(gui, false, false);
+                    Assert.Equal(8, Rows(gui).Length);
+                    Assert.Contains("John Smith|John||Smith|1||Cast", Rows(gui));
+                });
+            });
+        }
+
+        [Fact]
+        public void NothingMissingSavesNoProfileAndSaysSo()
+        {
+            Ui.Run(() =>
+            {
+                var api = new HostApi(Collection("<Profile id='A'><Cast first='Ann' last='Lee'/><Crew first='Bo' last='Ek'/></Profile>"));
+                InWindow(api, gui =>
+                {
+                    CreateDummyCredits(gui, false, true);
+                    Assert.Equal("Step 2/2: No entries for dummy profile found.", Ui.Get<TextBox>(gui, "txtStatus").Text);
+                });
+                Assert.Single(api.Profiles);
+            });
+        }
+
+        [Fact]
+        public void AnIdTheHostCannotOpenShowsCorruptProfile()
+        {
+            Ui.Run(() =>
+            {
+                var api = new HostWithLostProfile(Ui.Sample);
+                string message = null;
+                InWindow(api, gui =>
+                {
+                    Ui.WhenShown("Corrupt Profile", f => { message = f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t == "P404") ?? f.Text; f.Close(); });
+                    CreateDummyCredits(gui, false, true);
+                    Assert.Equal(4, Rows(gui).Length);
+                });
+                Assert.NotNull(message);
+            });
+        }
+
+        [Fact]
+        public void RowActionsReachTheHostAndShowTheHeadshot()
+        {
+            Ui.Run(() =>
+            {
+                var api = new HostApi(Ui.Sample);
+                var output = new StringWriter();
+                TextWriter console = Console.Out;
+                InWindow(api, gui =>
+                {
+                    CreateDummyCredits(gui, false, true);
+                    var grid = Ui.Get<DataGridView>(gui, "dataGridView1");
+                    var picture = Ui.Get<PictureBox>(gui, "pictureBox1");
+                    grid.CurrentCell = grid.Rows[1].Cells[0];
+                    Assert.Equal(64, picture.Image.Width);
+                    grid.CurrentCell = grid.Rows[0].Cells[0];
+                    Assert.Equal(16, picture.Image.Width);
+
+                    grid.CurrentCell = grid.Rows[1].Cells[0];
+                    grid.Rows[1].Cells[7].Value = "P002";
+                    Console.SetOut(output);
+                    try
+                    {
+                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                        grid.ContextMenuStrip.Show(grid, 5, 5);
+                        Ui.Click(gui, "toolStripMenuItem1");
+                        grid.CurrentCell = grid.Rows[3].Cells[0];
+                        grid.ContextMenuStrip.Show(grid, 5, 5);
+                        Ui.Click(gui, "showInfoToolStripMenuItem");
+                    }
+                    finally { Console.SetOut(console); }
+                });
+                Assert.Equal(new[] {
+                    "ShowCastInfo: John||Smith|1950|True",
+                    "DisplayDVDEdit: P002 \"Night Train to Linz\"|True|True",
+                    "ShowCrewInfo: Ada||Price|1971|0|True" }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+            });
+        }
+    }
+}
