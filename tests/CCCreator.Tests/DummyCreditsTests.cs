@@ -24,16 +24,6 @@ namespace CCCreator.Tests
             return file;
         }
 
-        /// <summary>Opens the plug-in's window from the host's menu, runs the action in it, then closes it.</summary>
-        private static void InWindow(HostApi api, Action<Form> action)
-        {
-            api.Plugin = new SubPlugin();
-            api.Plugin.Load(api);
-            Ui.WhenShown("Cast Crew Creator", f => { action(f); f.Close(); });
-            api.MenuItems.Values.Single().PerformClick();
-            api.Plugin.Unload();
-        }
-
         private static void CreateDummyCredits(Form gui, bool flaggedOnly, bool skipDummy)
         {
             Ui.Get<CheckBox>(gui, "chkFlaggedOnly").Checked = flaggedOnly;
@@ -55,7 +45,7 @@ namespace CCCreator.Tests
             Ui.Run(() =>
             {
                 var api = new HostApi(Ui.Sample);
-                InWindow(api, gui =>
+                Ui.InWindow(api, gui =>
                 {
                     CreateDummyCredits(gui, false, true);
                     Assert.Equal(new[] {
@@ -80,7 +70,7 @@ namespace CCCreator.Tests
             Ui.Run(() =>
             {
                 var api = new HostApi(Ui.Sample);
-                InWindow(api, gui =>
+                Ui.InWindow(api, gui =>
                 {
                     CreateDummyCredits(gui, true, true);
                     Assert.Equal(new[] { "Dick", "John", "Mary", "Steven" }, Rows(gui).Select(r => r.Split('|')[1]));
@@ -101,7 +91,7 @@ namespace CCCreator.Tests
             Ui.Run(() =>
             {
                 var api = new HostApi(Collection("<Profile id='A'><Cast first='Ann' last='Lee'/><Crew first='Bo' last='Ek'/></Profile>"));
-                InWindow(api, gui =>
+                Ui.InWindow(api, gui =>
                 {
                     CreateDummyCredits(gui, false, true);
                     Assert.Equal("Step 2/2: No entries for dummy profile found.", Ui.Get<TextBox>(gui, "txtStatus").Text);
@@ -117,13 +107,13 @@ namespace CCCreator.Tests
             {
                 var api = new HostWithLostProfile(Ui.Sample);
                 string message = null;
-                InWindow(api, gui =>
+                Ui.InWindow(api, gui =>
                 {
-                    Ui.WhenShown("Corrupt Profile", f => { message = f.Controls.Cast<Control>().Select(c => c.Text).FirstOrDefault(t => t == "P404") ?? f.Text; f.Close(); });
+                    Ui.WhenShown(Ui.MessageBox, f => { message = f.Text + ": " + Ui.Message(f); f.Close(); });
                     CreateDummyCredits(gui, false, true);
                     Assert.Equal(4, Rows(gui).Length);
                 });
-                Assert.NotNull(message);
+                Assert.Equal("Corrupt Profile: P404", message);
             });
         }
 
@@ -135,7 +125,7 @@ namespace CCCreator.Tests
                 var api = new HostApi(Ui.Sample);
                 var output = new StringWriter();
                 TextWriter console = Console.Out;
-                InWindow(api, gui =>
+                Ui.InWindow(api, gui =>
                 {
                     CreateDummyCredits(gui, false, true);
                     var grid = Ui.Get<DataGridView>(gui, "dataGridView1");
@@ -162,7 +152,7 @@ namespace CCCreator.Tests
                 Assert.Equal(new[] {
                     "ShowCastInfo: John||Smith|1950|True",
                     "DisplayDVDEdit: P002 \"Night Train to Linz\"|True|True",
-                    "ShowCrewInfo: Ada||Price|1971|0|True" }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+                    "ShowCrewInfo: Ada||Price|1971|0|True" }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Where(l => !l.StartsWith("mono-webkit")));
             });
         }
     }

@@ -20,7 +20,7 @@ namespace CCCreator.Tests
                 Assert.Equal("Tools", item.OwnerItem.Text);
 
                 string title = null;
-                Ui.WhenShown("Cast Crew Creator", f => { title = f.Text; f.Close(); });
+                Ui.WhenShown(Ui.Window, f => { title = f.Text; f.Close(); });
                 item.PerformClick();
                 Assert.EndsWith(" - Version: 1.2", title);
                 Assert.Equal(1, api.Requeries);
@@ -38,7 +38,7 @@ namespace CCCreator.Tests
             {
                 HostApi api = Ui.LoadPlugin(Ui.Sample);
                 string title = null;
-                Ui.WhenShown("SubPlugin", f => { title = f.Text; f.Close(); });
+                Ui.WhenShown(Ui.MessageBox, f => { title = f.Text; f.Close(); });
                 api.Plugin.HandleEvent(100, "Tools");
                 Assert.Equal("SubPlugin Event Exception", title);
                 api.Plugin.Unload();
@@ -51,7 +51,7 @@ namespace CCCreator.Tests
             Ui.Run(() =>
             {
                 HostApi api = Ui.LoadPlugin(Ui.Sample);
-                Ui.WhenShown("Cast Crew Creator", f =>
+                Ui.WhenShown(Ui.Window, f =>
                 {
                     Ui.Click(f, "createDummyCreditsToolStripMenuItem");
                     Ui.Click(f, "saveAllDataToolStripMenuItem");

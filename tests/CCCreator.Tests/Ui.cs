@@ -43,13 +43,15 @@ namespace CCCreator.Tests
             if (error != null) throw new Exception(error.Message, error);
         }
 
-        /// <summary>Once a visible window with this title part is open, runs the action on it (and its modal loop).</summary>
-        public static void WhenShown(string title, Action<Form> action)
+        public static readonly Func<Form, bool> Window = f => f is CCCGui, MessageBox = f => f.GetType().Name == "MessageBoxForm";
+
+        /// <summary>Once such a window is visible, runs the action on it (within its modal loop).</summary>
+        public static void WhenShown(Func<Form, bool> which, Action<Form> action)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text.Contains(title));
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && which(f));
                 if (form == null) return;
                 timer.Stop();
                 try { action(form); }
@@ -66,10 +68,23 @@ namespace CCCreator.Tests
             return api;
         }
 
+        /// <summary>Opens the plug-in's window from the host's menu, runs the action in it, then closes it.</summary>
+        public static void InWindow(HostApi api, Action<Form> action)
+        {
+            api.Plugin = new SubPlugin();
+            api.Plugin.Load(api);
+            WhenShown(Window, f => { action(f); f.Close(); });
+            api.MenuItems.Values.Single().PerformClick();
+            api.Plugin.Unload();
+        }
+
         public static T Get<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
+
+        /// <summary>The text of a message box.</summary>
+        public static string Message(Form box) { return Get<string>(box, "msgbox_text"); }
 
         public static void Click(object gui, string menuItem) { Get<ToolStripMenuItem>(gui, menuItem).PerformClick(); }
 
