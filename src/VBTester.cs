@@ -23,7 +23,8 @@ namespace CCCreator
 			// Each semicolon becomes two characters, so the text grows by one character per
 			// semicolon.
 			string cout = copy.Replace(";", "\n\r");
-			System.Windows.Forms.Clipboard.SetText(cout);
+			// Copied, so the text stays on the clipboard after exit as SetText's does on .NET (Mono's SetText drops it).
+			System.Windows.Forms.Clipboard.SetDataObject(cout, true);
 
 			//AND, Just for the hell of it, we're going to test it in real time.
 			string loResult = "";
