@@ -31,11 +31,7 @@ namespace CCCreator.Tests
             Ui.Click(gui, "createDummyCreditsToolStripMenuItem");
         }
 
-        private static string[] Rows(Form gui)
-        {
-            return Ui.Get<DataGridView>(gui, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Take(7).Select(c => c.Value))).ToArray();
-        }
+        private static string[] Rows(Form gui) { return Ui.Rows(gui, "dataGridView1", 7); }
 
         private static Profile Dummy(HostApi api) { return api.Profiles.Single(p => p.Title == "Cast and Crew Dummy Profile"); }
 

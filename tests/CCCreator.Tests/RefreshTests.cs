@@ -14,12 +14,6 @@ namespace CCCreator.Tests
     /// <summary>The refresh commands and the side browser, through the renderer and site stand-ins.</summary>
     public class RefreshTests
     {
-        private static string[] Rows(Form gui, string grid, int columns)
-        {
-            return Ui.Get<DataGridView>(gui, grid).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Take(columns).Select(c => c.Value))).ToArray();
-        }
-
         /// <summary>Runs the action, then gives the URLs of the pages the side browser completed.</summary>
         private static List<string> Browsed(Form gui, Action action)
         {
@@ -46,7 +40,7 @@ namespace CCCreator.Tests
                     "John Smith|John||Smith|1950|2010| obituary, 2010|" + sources + "smith",
                     "Ada Price|Ada||Price|1971|0| interview|" + sources + "price",
                     "Robert Niro|Robert||Niro|1943|2020| registry entry|" + sources + "niro",
-                    "Ann Lee|Ann||Lee|0|0| none found yet|" + sources + "lee" }, Rows(gui, "dataGridView2", 8));
+                    "Ann Lee|Ann||Lee|0|0| none found yet|" + sources + "lee" }, Ui.Rows(gui, "dataGridView2", 8));
 
                 var grid = Ui.Get<DataGridView>(gui, "dataGridView2");
                 Assert.Equal(sources + "price", Browsed(gui, () => grid.CurrentCell = grid.Rows[1].Cells[0]).Last());
@@ -65,7 +59,7 @@ namespace CCCreator.Tests
                 Assert.Equal(new[] {
                     "John Smith|John||Smith|1950|Actor|Johnny Smith",
                     "Mary Ann Jones|Mary|Ann|Jones|1960|Singer|Mary Jones",
-                    "Ian McKay|Ian||McKay|0|Writer|Ian Mc Kay" }, Rows(gui, "dataGridView5", 7));
+                    "Ian McKay|Ian||McKay|0|Writer|Ian Mc Kay" }, Ui.Rows(gui, "dataGridView5", 7));
                 var grid = Ui.Get<DataGridView>(gui, "dataGridView5");
                 Assert.Equal(new object[] { "Johnny Smith", "J. Smith", "John A. Smith" }, ((DataGridViewComboBoxCell)grid.Rows[0].Cells[6]).Items.Cast<object>());
 

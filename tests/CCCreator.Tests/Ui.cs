@@ -83,6 +83,13 @@ namespace CCCreator.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
+        /// <summary>A grid's rows (the new row left out), each as its first cells' values joined by "|".</summary>
+        public static string[] Rows(Form gui, string grid, int columns)
+        {
+            return Get<DataGridView>(gui, grid).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Take(columns).Select(c => c.Value))).ToArray();
+        }
+
         /// <summary>The text of a message box.</summary>
         public static string Message(Form box) { return Get<string>(box, "msgbox_text"); }
 
