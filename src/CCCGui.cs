@@ -559,6 +559,8 @@ namespace CCCreator
         private void DataGridView1_DoubleClick(object sender, EventArgs e)
         {
             DataGridView dataGridView = sender as DataGridView;
+            if (dataGridView.SelectedRows.Count == 0)
+                return;
             int selectedrow = dataGridView.SelectedRows[0].Index;
             string first, middle, last, strby, type;
             first = dataGridView.Rows[selectedrow].Cells[1].Value == null ? "" : dataGridView.Rows[selectedrow].Cells[1].Value.ToString();
@@ -1489,8 +1491,13 @@ namespace CCCreator
             ContextMenuStrip cm = sender as ContextMenuStrip;
             DataGridView dataGridView = this.dataGridView1;
 
-            // Uses the first selected row of dataGridView1. Opening the menu with no row selected
-            // throws here.
+            // Uses the first selected row of dataGridView1. With no data row selected the menu
+            // does not open.
+            if (dataGridView.SelectedRows.Count == 0 || dataGridView.SelectedRows[0].IsNewRow)
+            {
+                e.Cancel = true;
+                return;
+            }
             int selectedrow = dataGridView.SelectedRows[0].Index;
             DataGridViewComboBoxCell cb = (DataGridViewComboBoxCell)dataGridView.Rows[selectedrow].Cells[7];
             // The profile id is the text currently shown in the row's profile combo.

@@ -114,6 +114,34 @@ namespace CCCreator.Tests
         }
 
         [Fact]
+        public void WithNoDataRowSelectedTheRowMenuStaysClosedAndADoubleClickDoesNothing()
+        {
+            Ui.Run(() =>
+            {
+                var output = new StringWriter();
+                TextWriter console = Console.Out;
+                Ui.InWindow(new HostApi(Ui.Sample), gui =>
+                {
+                    var grid = Ui.Get<DataGridView>(gui, "dataGridView1");
+                    grid.Rows.Clear();
+                    grid.ClearSelection();
+                    Console.SetOut(output);
+                    try
+                    {
+                        grid.ContextMenuStrip.Show(grid, 5, 5);
+                        Assert.False(grid.ContextMenuStrip.Visible);
+                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                        grid.Rows[0].Selected = true;
+                        grid.ContextMenuStrip.Show(grid, 5, 5);
+                        Assert.False(grid.ContextMenuStrip.Visible);
+                    }
+                    finally { Console.SetOut(console); }
+                });
+                Assert.DoesNotContain("Info:", output.ToString());
+            });
+        }
+
+        [Fact]
         public void RowActionsReachTheHostAndShowTheHeadshot()
         {
             Ui.Run(() =>
