@@ -113,31 +113,44 @@ namespace CCCreator.Tests
             });
         }
 
+        /// <summary>What the host printed while the action ran, the renderer's lines left out.</summary>
+        private static string[] HostLines(Action action)
+        {
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(console); }
+            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Where(l => !l.StartsWith("mono-webkit")).ToArray();
+        }
+
+        private static void DoubleClick(DataGridView grid)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+        }
+
         [Fact]
         public void WithNoDataRowSelectedTheRowMenuStaysClosedAndADoubleClickDoesNothing()
         {
             Ui.Run(() =>
             {
-                var output = new StringWriter();
-                TextWriter console = Console.Out;
+                string[] lines = null;
                 Ui.InWindow(new HostApi(Ui.Sample), gui =>
                 {
                     var grid = Ui.Get<DataGridView>(gui, "dataGridView1");
                     grid.Rows.Clear();
                     grid.ClearSelection();
-                    Console.SetOut(output);
-                    try
+                    lines = HostLines(() =>
                     {
                         grid.ContextMenuStrip.Show(grid, 5, 5);
                         Assert.False(grid.ContextMenuStrip.Visible);
-                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                        DoubleClick(grid);
                         grid.Rows[0].Selected = true;
                         grid.ContextMenuStrip.Show(grid, 5, 5);
                         Assert.False(grid.ContextMenuStrip.Visible);
-                    }
-                    finally { Console.SetOut(console); }
+                    });
                 });
-                Assert.DoesNotContain("Info:", output.ToString());
+                Assert.Empty(lines);
             });
         }
 
@@ -147,8 +160,7 @@ namespace CCCreator.Tests
             Ui.Run(() =>
             {
                 var api = new HostApi(Ui.Sample);
-                var output = new StringWriter();
-                TextWriter console = Console.Out;
+                string[] lines = null;
                 Ui.InWindow(api, gui =>
                 {
                     CreateDummyCredits(gui, false, true);
@@ -161,22 +173,20 @@ namespace CCCreator.Tests
 
                     grid.CurrentCell = grid.Rows[1].Cells[0];
                     grid.Rows[1].Cells[7].Value = "P002";
-                    Console.SetOut(output);
-                    try
+                    lines = HostLines(() =>
                     {
-                        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                        DoubleClick(grid);
                         grid.ContextMenuStrip.Show(grid, 5, 5);
                         Ui.Click(gui, "toolStripMenuItem1");
                         grid.CurrentCell = grid.Rows[3].Cells[0];
                         grid.ContextMenuStrip.Show(grid, 5, 5);
                         Ui.Click(gui, "showInfoToolStripMenuItem");
-                    }
-                    finally { Console.SetOut(console); }
+                    });
                 });
                 Assert.Equal(new[] {
                     "ShowCastInfo: John||Smith|1950|True",
                     "DisplayDVDEdit: P002 \"Night Train to Linz\"|True|True",
-                    "ShowCrewInfo: Ada||Price|1971|0|True" }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Where(l => !l.StartsWith("mono-webkit")));
+                    "ShowCrewInfo: Ada||Price|1971|0|True" }, lines);
             });
         }
     }
