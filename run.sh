@@ -2,15 +2,19 @@
 # ./run.sh test                  builds, then runs every test
 # ./run.sh host [COLLECTION.xml] builds, then starts the host stand-in with the plug-in
 # ./run.sh vbtester [TEXT]       builds, puts TEXT on the clipboard, runs the VB tester, shows the clipboard
-# Installs what a new machine lacks (Debian packages), starts Xvfb when there is no screen, and
+# Installs what a new machine lacks (Debian packages), starts Xvfb when DISPLAY names no running screen, and
 # starts the site stand-in.
 set -euo pipefail
 cd "$(dirname "$0")"
 packages="mono-complete xvfb"
 dpkg -s $packages >/dev/null 2>&1 || { apt-get update -qq; DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null; }
-if [ -z "${DISPLAY:-}" ]; then
-  Xvfb :57 -screen 0 1400x900x24 >/dev/null 2>&1 & xvfb=$!
-  export DISPLAY=:57; sleep 1
+screen=${DISPLAY:-}; screen=${screen#*:}
+if [ -z "${DISPLAY:-}" ] || [ ! -S "/tmp/.X11-unix/X${screen%%.*}" ]; then
+  # Xvfb takes a free display number and writes it once it accepts connections.
+  fifo=$(mktemp -u); mkfifo "$fifo"
+  Xvfb -displayfd 3 -screen 0 1400x900x24 3>"$fifo" >/dev/null 2>&1 & xvfb=$!
+  read -r screen < "$fifo" || { echo "Xvfb did not start" >&2; exit 1; }
+  rm -f "$fifo"; export DISPLAY=:$screen
 fi
 dotnet build -nologo -v q
 # The renderer stand-in for Mono's WebBrowser, and the site stand-in as the web proxy.
