@@ -12,7 +12,7 @@ namespace CCCreator.Tests
         {
             Ui.Run(() =>
             {
-                HostApi api = Ui.LoadPlugin(Ui.Sample);
+                HostApi api = Ui.LoadPlugin(new HostApi(Ui.Sample));
                 Assert.Contains(100, api.Events);
                 ToolStripMenuItem item = api.MenuItems.Values.Single();
                 Assert.True(item.Enabled);
@@ -36,7 +36,7 @@ namespace CCCreator.Tests
         {
             Ui.Run(() =>
             {
-                HostApi api = Ui.LoadPlugin(Ui.Sample);
+                HostApi api = Ui.LoadPlugin(new HostApi(Ui.Sample));
                 string title = null;
                 Ui.WhenShown(Ui.MessageBox, f => { title = f.Text; f.Close(); });
                 api.Plugin.HandleEvent(100, "Tools");
@@ -50,15 +50,11 @@ namespace CCCreator.Tests
         {
             Ui.Run(() =>
             {
-                HostApi api = Ui.LoadPlugin(Ui.Sample);
-                Ui.WhenShown(Ui.Window, f =>
+                Ui.InWindow(new HostApi(Ui.Sample), f =>
                 {
                     Ui.Click(f, "createDummyCreditsToolStripMenuItem");
                     Ui.Click(f, "saveAllDataToolStripMenuItem");
-                    f.Close();
                 });
-                api.MenuItems.Values.Single().PerformClick();
-                api.Plugin.Unload();
 
                 var gui = new CCCGui();
                 gui.Show();

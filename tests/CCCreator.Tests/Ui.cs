@@ -60,10 +60,10 @@ namespace CCCreator.Tests
             timer.Start();
         }
 
-        /// <summary>A host stand-in over a collection file, with a new plug-in loaded into it.</summary>
-        public static HostApi LoadPlugin(string collection)
+        /// <summary>Loads a new plug-in into the host stand-in.</summary>
+        public static HostApi LoadPlugin(HostApi api)
         {
-            var api = new HostApi(collection) { Plugin = new SubPlugin() };
+            api.Plugin = new SubPlugin();
             api.Plugin.Load(api);
             return api;
         }
@@ -71,8 +71,7 @@ namespace CCCreator.Tests
         /// <summary>Opens the plug-in's window from the host's menu, runs the action in it, then closes it.</summary>
         public static void InWindow(HostApi api, Action<Form> action)
         {
-            api.Plugin = new SubPlugin();
-            api.Plugin.Load(api);
+            LoadPlugin(api);
             WhenShown(Window, f => { action(f); f.Close(); });
             api.MenuItems.Values.Single().PerformClick();
             api.Plugin.Unload();
