@@ -1357,7 +1357,7 @@ namespace CCCreator
                             // type and name parts exists in any scanned profile.
                             if (!zby.TryGetValue(find, out pbn))
                             {
-                                if (n.Contains("Cast"))
+                                if (n.StartsWith("Cast_"))
                                 {
                                     dVDInfo.AddCast(pb0.FirstName, pb0.MiddleName, pb0.LastName, 1, "", "", false, false, false);
                                     // The result array grows by one element per added credit, by

@@ -97,6 +97,21 @@ namespace CCCreator.Tests
         }
 
         [Fact]
+        public void ACrewCreditWhoseNameHoldsCastStaysCrew()
+        {
+            Ui.Run(() =>
+            {
+                var api = new HostApi(Collection("<Profile id='A'><Crew first='Bo' last='Castle' birthyear='1960'/></Profile>"));
+                Ui.InWindow(api, gui =>
+                {
+                    CreateDummyCredits(gui, false, true);
+                    Assert.Equal(new[] { "Bo Castle|Bo||Castle|1960||Crew" }, Rows(gui));
+                });
+                Assert.Equal("Castle", Dummy(api).Crew.Single().Last);
+            });
+        }
+
+        [Fact]
         public void AnIdTheHostCannotOpenShowsCorruptProfile()
         {
             Ui.Run(() =>
