@@ -1481,8 +1481,10 @@ namespace CCCreator
             }
             catch (Exception xcep)
             {
-                // Any failure ends the run silently. The exception is only kept in clickxcep.
+                // Any failure ends the run and is shown in the status line. The exception is also
+                // kept in clickxcep, which is shown after the window closes.
                 clickxcep = new Exception(xcep.Message, xcep);
+                txtStatus.Text = xcep.Message;
             }
         }
         

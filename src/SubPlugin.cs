@@ -122,7 +122,8 @@ namespace CCCreator
                 CCCGui.DVDProfilerAPI = DVDProfilerAPI as IDVDProfilerAPI;
                 CCCGui.dVDInfo = (IDVDInfo)dVDInfo;
                 // Modal, so this method returns only after the dialog closes. The dialog's error
-                // is read after that.
+                // is read after that; an error of an earlier opening is not shown again.
+                CCCGui.clickxcep = null;
                 gui.ShowDialog();
 
                 clickxcep = CCCGui.clickxcep;

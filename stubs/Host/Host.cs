@@ -142,7 +142,7 @@ namespace HostStandIn
 
         public IDVDInfo CreateDVD() { return new Profile(); }
 
-        public void SaveDVDToCollection(IDVDInfo DVDInfo)
+        public virtual void SaveDVDToCollection(IDVDInfo DVDInfo)
         {
             var p = ((Profile)DVDInfo).Copy();
             Console.WriteLine("SaveDVDToCollection: {0} \"{1}\" type {2}, {3} cast, {4} crew", p.ProfileID, p.Title, p.CollectionType, p.Cast.Count, p.Crew.Count);

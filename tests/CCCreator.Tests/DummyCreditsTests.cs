@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HostStandIn;
+using Invelos.DVDProfilerPlugin;
 using Xunit;
 
 namespace CCCreator.Tests
@@ -15,6 +16,13 @@ namespace CCCreator.Tests
         {
             public HostWithLostProfile(string collection) : base(collection) { }
             public override object GetAllProfileIDs() { return ((object[])base.GetAllProfileIDs()).Concat(new object[] { "P404" }).ToArray(); }
+        }
+
+        /// <summary>A host that can't save a profile.</summary>
+        private class HostThatCannotSave : HostApi
+        {
+            public HostThatCannotSave(string collection) : base(collection) { }
+            public override void SaveDVDToCollection(IDVDInfo DVDInfo) { throw new IOException("The collection is read-only."); }
         }
 
         private static string Collection(string profiles)
@@ -108,6 +116,30 @@ namespace CCCreator.Tests
                     Assert.Equal(new[] { "Bo Castle|Bo||Castle|1960||Crew" }, Rows(gui));
                 });
                 Assert.Equal("Castle", Dummy(api).Crew.Single().Last);
+            });
+        }
+
+        [Fact]
+        public void AFailedRunSaysSoAndItsErrorIsShownOnceAfterTheWindowCloses()
+        {
+            Ui.Run(() =>
+            {
+                var api = new HostThatCannotSave(Ui.Sample);
+                string status = null, message = null;
+                Ui.InWindow(api, gui =>
+                {
+                    CreateDummyCredits(gui, false, true);
+                    status = Ui.Get<TextBox>(gui, "txtStatus").Text;
+                    Ui.WhenShown(Ui.MessageBox, f => { message = f.Text + ": " + Ui.Message(f); f.Close(); });
+                });
+                Assert.Equal("The collection is read-only.", status);
+                Assert.Equal("SubPlugin Event Exception: The collection is read-only.", message);
+
+                message = null;
+                Timer box = null;
+                Ui.InWindow(api, gui => box = Ui.WhenShown(Ui.MessageBox, f => { message = Ui.Message(f); f.Close(); }));
+                box.Stop();
+                Assert.Null(message);
             });
         }
 

@@ -45,8 +45,8 @@ namespace CCCreator.Tests
 
         public static readonly Func<Form, bool> Window = f => f is CCCGui, MessageBox = f => f.GetType().Name == "MessageBoxForm";
 
-        /// <summary>Once such a window is visible, runs the action on it (within its modal loop).</summary>
-        public static void WhenShown(Func<Form, bool> which, Action<Form> action)
+        /// <summary>Once such a window is visible, runs the action on it (within its modal loop); the timer that waits is returned.</summary>
+        public static System.Windows.Forms.Timer WhenShown(Func<Form, bool> which, Action<Form> action)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -58,6 +58,7 @@ namespace CCCreator.Tests
                 catch (Exception error) { shownError = shownError ?? error; form.Close(); }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Loads a new plug-in into the host stand-in.</summary>
