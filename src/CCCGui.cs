@@ -21,9 +21,9 @@ namespace CCCreator
 	public class CCCGui : System.Windows.Forms.Form
 	{
         /// <summary>
-        /// Name split into first, middle and last parts. Inner spaces in middle and last are stored
-        /// as underscores so the parts survive a later split on spaces. Example: "Ludwig van
-        /// Beethoven" gives first "Ludwig" and last "van Beethoven".
+        /// Name split into first, middle and last parts. Parts set one by one are kept as given, so
+        /// they match the host's credit. Example: "Ludwig van Beethoven" gives first "Ludwig" and
+        /// last "van Beethoven".
         /// </summary>
         public class CreditName
         {
@@ -54,16 +54,14 @@ namespace CCCreator
             public string middlename
             {
                 get { return _middlename; }
-                // Inner spaces become underscores so the composed name keeps the middle name as
-                // one token.
-                set { _middlename = value.Trim().Replace(" ", "_"); _name = name; }
+                set { _middlename = value.Trim(); _name = name; }
             }
             private string _middlename = "";
 
             public string lastname
             {
                 get { return _lastname; }
-                set { _lastname = value.Trim().Replace(" ", "_"); _name = name; }
+                set { _lastname = value.Trim(); _name = name; }
             }
             private string _lastname = "";
 

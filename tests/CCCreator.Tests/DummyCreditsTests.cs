@@ -53,9 +53,9 @@ namespace CCCreator.Tests
                 {
                     CreateDummyCredits(gui, false, true);
                     Assert.Equal(new[] {
-                        "Dick Van_Dyke|Dick||Van_Dyke|1925|Sailor|Cast",
+                        "Dick Van Dyke|Dick||Van Dyke|1925|Sailor|Cast",
                         "John Smith|John||Smith|1950|Captain|Cast",
-                        "Robert De_Niro|Robert||De_Niro|1943|Stranger|Cast",
+                        "Robert De Niro|Robert||De Niro|1943|Stranger|Cast",
                         "Ada Price|Ada||Price|1971||Crew" }, Rows(gui));
                     var profiles = (DataGridViewComboBoxCell)Ui.Get<DataGridView>(gui, "dataGridView1").Rows[1].Cells[7];
                     Assert.Equal(new object[] { "P001", "P002" }, profiles.Items.Cast<object>());
