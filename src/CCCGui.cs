@@ -182,8 +182,7 @@ namespace CCCreator
             /// Lower-case lookup key in the form last_first_middle, with "_birthyear" appended when
             /// the birth year is above 0. Example: "John", "", "Smith", 1950 gives
             /// "smith_john__1950". When only the first part is set, that part is split here first.
-            /// Example: "John Paul Jones" gives "jones_john_paul_", with a trailing "_" after the
-            /// middle tokens.
+            /// Example: "John Paul Jones" gives "jones_john_paul", as through the name setter.
             /// </summary>
             public string parsedname
             {
@@ -199,7 +198,7 @@ namespace CCCreator
                         {
                             f = temp[0];
                             for (int i = 1; i <= temp.Length - 2; i++)
-                                m += temp[i] + "_";
+                                m += (i > 1 ? "_" : "") + temp[i];
                             l = temp[temp.Length - 1];
                         }
                         else if (temp.Length == 2)

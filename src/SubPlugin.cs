@@ -342,8 +342,8 @@ namespace CCCreator
                 get
                 {
                     // When only firstname is filled in, the full name is split here, at read time,
-                    // instead of using the stored parts. A middle name built this way ends with
-                    // "_", so its key differs from one made through the name setter.
+                    // instead of using the stored parts. Middle words are joined by "_", as the
+                    // name setter joins them.
                     if ((_middlename == "") & (_lastname == ""))
                     {
                         string[] fullnames = (_firstname.Trim().Replace("  ", " ").Split(' '));
@@ -355,7 +355,7 @@ namespace CCCreator
                             names_firstname = fullnames[0];
                             for (int i = 1; i <= fullnames.Length - 2; i++)
                             {
-                                names_middlename = names_middlename + fullnames[i] + "_";
+                                names_middlename = names_middlename + (i > 1 ? "_" : "") + fullnames[i];
                             }
                             names_lastname = fullnames[fullnames.Length - 1];
                         }

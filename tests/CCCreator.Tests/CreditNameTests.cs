@@ -54,7 +54,7 @@ namespace CCCreator.Tests
 
                 credit = make();
                 credit.firstname = "John Paul Jones";
-                Assert.Equal("jones_john_paul_", credit.parsedname);
+                Assert.Equal("jones_john_paul", credit.parsedname);
 
                 credit = make();
                 credit.parsedname = "smith_john__1950";
