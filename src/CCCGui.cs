@@ -726,9 +726,10 @@ namespace CCCreator
         private void DataGridView5_SelectionChanged(object sender, EventArgs e)
         {
             DataGridView dataGridView = sender as DataGridView;
+            if (dataGridView.Rows.Count == 0)
+                return;
             
-            // With no selected row this falls back to row 0. An empty grid therefore throws when
-            // the row is indexed.
+            // With no selected row this falls back to row 0. An empty grid shows nothing.
             int selectedrow = 0;
             if (dataGridView.SelectedRows.Count > 0)
             {
@@ -768,6 +769,8 @@ namespace CCCreator
         private void DataGridView2_SelectionChanged(object sender, EventArgs e)
         {
             DataGridView dataGridView = sender as DataGridView;
+            if (dataGridView.Rows.Count == 0)
+                return;
             
             int selectedrow = 0;
             if (dataGridView.SelectedRows.Count > 0)
@@ -793,6 +796,8 @@ namespace CCCreator
         private void DataGridView1_SelectionChanged(object sender, EventArgs e)
         {
             DataGridView dataGridView = sender as DataGridView;
+            if (dataGridView.Rows.Count == 0)
+                return;
             
             int selectedrow = 0;
             if (dataGridView.SelectedRows.Count > 0)
