@@ -869,6 +869,8 @@ namespace CCCreator
             // the handler sets Step1Complete. The loop ends only when the handler has run.
             while (!Step1Complete)
                 Application.DoEvents();
+            // The page is read, so the browser made for it is released.
+            wbcommon.Dispose();
 
             if (credits.Length > 0)
             {
@@ -1080,6 +1082,7 @@ namespace CCCreator
             // Waits, pumping messages, until the DocumentCompleted handler sets Step1Complete.
             while (!Step1Complete)
                 Application.DoEvents();
+            wbaccepted.Dispose();
 
             if (credits.Length > 0)
             {
