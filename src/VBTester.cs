@@ -22,7 +22,7 @@ namespace CCCreator
 			string copy = System.Windows.Forms.Clipboard.GetText();
 			// Each semicolon becomes two characters, so the text grows by one character per
 			// semicolon.
-			string cout = copy.Replace(";", "\n\r");
+			string cout = copy.Replace(";", "\r\n");
 			// Copied, so the text stays on the clipboard after exit as SetText's does on .NET (Mono's SetText drops it).
 			System.Windows.Forms.Clipboard.SetDataObject(cout, true);
 
