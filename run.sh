@@ -28,7 +28,7 @@ case "${1:-test}" in
   host) mono stubs/Host/bin/Debug/net48/Host.exe "${2:-stubs/Host/sample/collection.xml}" ;;
   vbtester)
     # xclip sets the clipboard; a clipboard manager keeps what the tester puts there after it exits.
-    dpkg -s xclip xfce4-clipman >/dev/null 2>&1 || DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends xclip xfce4-clipman >/dev/null
+    dpkg -s xclip xfce4-clipman >/dev/null 2>&1 || env -u http_proxy DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends xclip xfce4-clipman >/dev/null
     pgrep -x xfce4-clipman >/dev/null || { xfce4-clipman >/dev/null 2>&1 & sleep 2; }
     printf %s "${2:-a;b;c}" | xclip -selection clipboard
     mono vbtester/bin/Debug/net48/VBTester.exe
