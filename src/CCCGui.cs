@@ -1461,9 +1461,9 @@ namespace CCCreator
                         // profile id is preselected.
                         // Removed and inserted, since Mono's indexer setter inserts without replacing.
                         dataGridViewRow[i].Cells.RemoveAt(7);
-                        dataGridViewRow[i].Cells.Insert(7, (DataGridViewCell)variantsArr[i].pids);
+                        dataGridViewRow[i].Cells.Insert(7, variantsArr[i].pids);
                         if (variantsArr[i].pids.Items.Count > 0)
-                            variantsArr[i].pids.Value = (object)(variantsArr[i].pids.Items[0].ToString());
+                            variantsArr[i].pids.Value = variantsArr[i].pids.Items[0].ToString();
 
                         // Step 3 covers 67 to 100.
                         progressBar1.Value = 67 + 33 * i / variantsArr.Length; 

@@ -119,8 +119,8 @@ namespace CCCreator
             {
                 // The API and the current title are handed over through static fields, because the
                 // one dialog instance is shared.
-                CCCGui.DVDProfilerAPI = DVDProfilerAPI as IDVDProfilerAPI;
-                CCCGui.dVDInfo = (IDVDInfo)dVDInfo;
+                CCCGui.DVDProfilerAPI = DVDProfilerAPI;
+                CCCGui.dVDInfo = dVDInfo;
                 // Modal, so this method returns only after the dialog closes. The dialog's error
                 // is read after that; an error of an earlier opening is not shown again.
                 CCCGui.clickxcep = null;
