@@ -879,10 +879,9 @@ namespace CCCreator
                 dataGridView5.Rows.Clear();
                 Application.DoEvents();
 
-                int intRowCnt = credits.Length;
                 // Rows are built off-grid and added in one AddRange, which is much faster than
                 // adding them one at a time.
-                DataGridViewRow[] dataGridViewRow = new DataGridViewRow[intRowCnt];
+                DataGridViewRow[] dataGridViewRow = new DataGridViewRow[credits.Length];
 
                 for (int i = 0; i < credits.Length; i++)
                 {
@@ -1091,8 +1090,7 @@ namespace CCCreator
                 dataGridView2.Rows.Clear();
                 Application.DoEvents();
 
-                int intRowCnt = credits.Length;
-                DataGridViewRow[] dataGridViewRow = new DataGridViewRow[intRowCnt];
+                DataGridViewRow[] dataGridViewRow = new DataGridViewRow[credits.Length];
 
                 for (int i = 0; i < credits.Length; i++)
                 {
@@ -1318,7 +1316,7 @@ namespace CCCreator
                     // cost low. Step 1 covers 0 to 33.
                     b++;
                     int r = 0;
-                    int tempQuotient = Math.DivRem(b, 500, out r);
+                    Math.DivRem(b, 500, out r);
                     if (r == 0)
                     {
                         progressBar1.Value = 33 * b / profiles.Length;
@@ -1420,7 +1418,7 @@ namespace CCCreator
                         }
                         b++;
                         int r = 0;
-                        int tempQuotient = Math.DivRem(b, 100, out r);
+                        Math.DivRem(b, 100, out r);
                         if (r == 0)
                         {
                             // Updates every 100 keys. Step 2 covers 34 to 67.
@@ -1436,8 +1434,7 @@ namespace CCCreator
                     Application.DoEvents();
                     txtStatus.Text = "Step 3/3: Populate Data Grid.";
                     dataGridView1.Rows.Clear();
-                    int intRowCnt = variantsArr.Length;
-                    DataGridViewRow[] dataGridViewRow = new DataGridViewRow[intRowCnt];
+                    DataGridViewRow[] dataGridViewRow = new DataGridViewRow[variantsArr.Length];
 
                     for (int i = 0; i < variantsArr.Length; i++)
                     {

@@ -34,7 +34,7 @@ namespace CCCreator
 			expression = "Dim test as boolean\n\r" +
 				"test = 3 < 5\n\r" +
 				"Return test\n\r";
-			bool result1 = RegexMath(expression, out loResult, out lcErrorMsg, "Visual Basic");
+			RegexMath(expression, out loResult, out lcErrorMsg, "Visual Basic");
 		}
 
 		private static bool RegexMath(string source, out string loResult, out string lcErrorMsg, string language)
@@ -121,7 +121,6 @@ namespace CCCreator
 				object[] loParameter = null;
 				try
 				{
-					loParameter = null;
 					// DynamicCode takes no arguments, so a null argument array is passed; an
 					// exception thrown inside the snippet surfaces here and its message becomes
 					// the error text.
