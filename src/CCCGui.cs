@@ -1199,7 +1199,7 @@ namespace CCCreator
             SortedDictionary<string, CastCrewEntry> zby = new SortedDictionary<string, CastCrewEntry>(); //for when it finds a by=0. 
             
             // For each credit key, the profile ids it appears in, with no duplicates.
-            SortedDictionary<string, DataGridViewComboBoxCell> variants = new SortedDictionary<string, DataGridViewComboBoxCell>();
+            SortedDictionary<string, DataGridViewComboBoxCell> profileIds = new SortedDictionary<string, DataGridViewComboBoxCell>();
             string dummyProfileTitle = "Cast and Crew Dummy Profile";
             try
             {
@@ -1249,10 +1249,10 @@ namespace CCCreator
                                     if (!all.ContainsKey(name))
                                         all.Add(name, cce);
                                 }
-                                if (variants.ContainsKey(name))
+                                if (profileIds.ContainsKey(name))
                                 {
                                     DataGridViewComboBoxCell v;
-                                    if (variants.TryGetValue(name, out v))
+                                    if (profileIds.TryGetValue(name, out v))
                                     {
                                         if (!v.Items.Contains(p))
                                         {
@@ -1264,7 +1264,7 @@ namespace CCCreator
                                 {
                                     DataGridViewComboBoxCell v = new DataGridViewComboBoxCell();
                                     v.Items.Add(p);
-                                    variants.Add(name, v);
+                                    profileIds.Add(name, v);
                                 }
                             }
                             int crewCount = dVDInfo.GetCrewCount();
@@ -1290,10 +1290,10 @@ namespace CCCreator
                                     if (!all.ContainsKey(name))
                                         all.Add(name, cce);
                                 }
-                                if (variants.ContainsKey(name))
+                                if (profileIds.ContainsKey(name))
                                 {
                                     DataGridViewComboBoxCell v;
-                                    if (variants.TryGetValue(name, out v))
+                                    if (profileIds.TryGetValue(name, out v))
                                     {
                                         if (!v.Items.Contains(p))
                                         {
@@ -1305,7 +1305,7 @@ namespace CCCreator
                                 {
                                     DataGridViewComboBoxCell v = new DataGridViewComboBoxCell();
                                     v.Items.Add(p);
-                                    variants.Add(name, v);
+                                    profileIds.Add(name, v);
                                 }
                             }
                         }
@@ -1345,7 +1345,7 @@ namespace CCCreator
 
                     CastCrewEntry pb0 = null;
                     CastCrewEntry pbn = null;
-                    CreditName[] variantsArr = new CreditName[0];
+                    CreditName[] addedCredits = new CreditName[0];
                     b = 0;
                     txtStatus.Text = "Step 2/3: Add missing BY=0 entries to dummy profile";
                     Application.DoEvents();
@@ -1365,9 +1365,9 @@ namespace CCCreator
                                     dVDInfo.AddCast(pb0.FirstName, pb0.MiddleName, pb0.LastName, 1, "", "", false, false, false);
                                     // The result array grows by one element per added credit, by
                                     // copying.
-                                    CreditName[] temp2 = new CreditName[variantsArr.Length + 1];
-                                    if (variantsArr.Length > 0)
-                                        variantsArr.CopyTo(temp2, 0);
+                                    CreditName[] temp2 = new CreditName[addedCredits.Length + 1];
+                                    if (addedCredits.Length > 0)
+                                        addedCredits.CopyTo(temp2, 0);
                                     CreditName cn = new CreditName();
                                     // The name setter parses the first name. The middle and last
                                     // assignments below then overwrite whatever that parse put
@@ -1380,20 +1380,20 @@ namespace CCCreator
                                     cn.type = "Cast";
                                     // Shares the profile-list cell collected in step 1, so the
                                     // grid shows which profiles hold the credit.
-                                    if (variants.ContainsKey(n))
+                                    if (profileIds.ContainsKey(n))
                                     {
                                         DataGridViewComboBoxCell v;
-                                        variants.TryGetValue(n, out v);
+                                        profileIds.TryGetValue(n, out v);
                                         cn.pids = v;
                                     }
-                                    variantsArr = temp2;
-                                    variantsArr[variantsArr.Length - 1] = cn;
+                                    addedCredits = temp2;
+                                    addedCredits[addedCredits.Length - 1] = cn;
                                 }
                                 else if (n.Contains("Crew"))
                                 {
                                     dVDInfo.AddCrew(pb0.FirstName, pb0.MiddleName, pb0.LastName, 1, 0, 0, "");
-                                    CreditName[] temp2 = new CreditName[variantsArr.Length + 1];
-                                    if (variantsArr.Length > 0) variantsArr.CopyTo(temp2, 0);
+                                    CreditName[] temp2 = new CreditName[addedCredits.Length + 1];
+                                    if (addedCredits.Length > 0) addedCredits.CopyTo(temp2, 0);
                                     CreditName cn = new CreditName();
                                     cn.name = pb0.FirstName;
                                     cn.middlename = pb0.MiddleName;
@@ -1401,14 +1401,14 @@ namespace CCCreator
                                     cn.by = pb0.by;
                                     cn.role = pb0.Part;
                                     cn.type = "Crew";
-                                    if (variants.ContainsKey(n))
+                                    if (profileIds.ContainsKey(n))
                                     {
                                         DataGridViewComboBoxCell v;
-                                        variants.TryGetValue(n, out v);
+                                        profileIds.TryGetValue(n, out v);
                                         cn.pids = v;
                                     }
-                                    variantsArr = temp2;
-                                    variantsArr[variantsArr.Length - 1] = cn;
+                                    addedCredits = temp2;
+                                    addedCredits[addedCredits.Length - 1] = cn;
                                 }
                                 else
                                 {
@@ -1434,9 +1434,9 @@ namespace CCCreator
                     Application.DoEvents();
                     txtStatus.Text = "Step 3/3: Populate Data Grid.";
                     dataGridView1.Rows.Clear();
-                    DataGridViewRow[] dataGridViewRow = new DataGridViewRow[variantsArr.Length];
+                    DataGridViewRow[] dataGridViewRow = new DataGridViewRow[addedCredits.Length];
 
-                    for (int i = 0; i < variantsArr.Length; i++)
+                    for (int i = 0; i < addedCredits.Length; i++)
                     {
                         dataGridViewRow[i] = new DataGridViewRow();
                         for (int intColIndex = 0; intColIndex < dataGridView1.ColumnCount; intColIndex++)
@@ -1445,25 +1445,25 @@ namespace CCCreator
                             DataGridViewCell rowColumn = (DataGridViewCell)dataGridViewColumn.CellTemplate.Clone();
                             dataGridViewRow[i].Cells.Add(rowColumn);
                         }
-                        dataGridViewRow[i].Cells[0].Value = variantsArr[i].name;
-                        dataGridViewRow[i].Cells[1].Value = variantsArr[i].firstname;
-                        dataGridViewRow[i].Cells[2].Value = variantsArr[i].middlename;
-                        dataGridViewRow[i].Cells[3].Value = variantsArr[i].lastname;
-                        dataGridViewRow[i].Cells[4].Value = variantsArr[i].by.ToString();
-                        dataGridViewRow[i].Cells[5].Value = variantsArr[i].role;
-                        dataGridViewRow[i].Cells[6].Value = variantsArr[i].type;
-                        if (variantsArr[i].pids == null)
-                            variantsArr[i].pids = new DataGridViewComboBoxCell();
+                        dataGridViewRow[i].Cells[0].Value = addedCredits[i].name;
+                        dataGridViewRow[i].Cells[1].Value = addedCredits[i].firstname;
+                        dataGridViewRow[i].Cells[2].Value = addedCredits[i].middlename;
+                        dataGridViewRow[i].Cells[3].Value = addedCredits[i].lastname;
+                        dataGridViewRow[i].Cells[4].Value = addedCredits[i].by.ToString();
+                        dataGridViewRow[i].Cells[5].Value = addedCredits[i].role;
+                        dataGridViewRow[i].Cells[6].Value = addedCredits[i].type;
+                        if (addedCredits[i].pids == null)
+                            addedCredits[i].pids = new DataGridViewComboBoxCell();
                         // The profile combo cell from step 1 becomes the row's cell, and its first
                         // profile id is preselected.
                         // Removed and inserted, since Mono's indexer setter inserts without replacing.
                         dataGridViewRow[i].Cells.RemoveAt(7);
-                        dataGridViewRow[i].Cells.Insert(7, variantsArr[i].pids);
-                        if (variantsArr[i].pids.Items.Count > 0)
-                            variantsArr[i].pids.Value = variantsArr[i].pids.Items[0].ToString();
+                        dataGridViewRow[i].Cells.Insert(7, addedCredits[i].pids);
+                        if (addedCredits[i].pids.Items.Count > 0)
+                            addedCredits[i].pids.Value = addedCredits[i].pids.Items[0].ToString();
 
                         // Step 3 covers 67 to 100.
-                        progressBar1.Value = 67 + 33 * i / variantsArr.Length; 
+                        progressBar1.Value = 67 + 33 * i / addedCredits.Length; 
                         Application.DoEvents();
                     }
 
