@@ -847,7 +847,7 @@ namespace CCCreator
         /// Two-step load of the common names table. Step 1 runs in Wbcommon_DocumentCompleted and
         /// fills credits. Step 2 here turns credits into grid rows.
         /// </summary>
-        private void loadVaraintsFromCommonNames()
+        private void loadVariantsFromCommonNames()
         {
             Step1Complete = false;
             var wbcommon = new System.Windows.Forms.WebBrowser();
@@ -929,7 +929,7 @@ namespace CCCreator
             chkSkipDummy.Visible = false;
             credits = new CreditName[0];
             aliases = new ArrayList();
-            loadVaraintsFromCommonNames();
+            loadVariantsFromCommonNames();
         }
         
         private void Wbcommon_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -990,10 +990,10 @@ namespace CCCreator
                                 // "//A/B", which splits to ["", "", "A", "B"]. Slots 0 and 1 then
                                 // receive regex groups 2 and 5.
                                 string variants = " /  / " + r.Match(s3).Groups[6].Value.Trim();
-                                string[] gal = variants.Replace(" / ", "/").Split('/');
-                                gal[0] = firstname;
-                                gal[1] = lastname;
-                                aliases.Add(gal);
+                                string[] alias = variants.Replace(" / ", "/").Split('/');
+                                alias[0] = firstname;
+                                alias[1] = lastname;
+                                aliases.Add(alias);
                             }
                         }
                     }
@@ -1056,7 +1056,7 @@ namespace CCCreator
         /// <summary>
         /// Two-step load of the accepted birth years table. Step 1 runs in
         /// Wbaccepted_DocumentCompleted, and the rows are built here as in
-        /// loadVaraintsFromCommonNames.
+        /// loadVariantsFromCommonNames.
         /// </summary>
         private void refreshAcceptedBYsToolStripMenuItem_Click(object sender, EventArgs e)
         {
