@@ -398,21 +398,21 @@ namespace CCCreator
                         // the name fields as they were, though _hashname still takes the new
                         // value. A key whose last name contains "_" cannot be split back
                         // correctly.
-                        string[] test = (value.Split('_'));
-                        if (test.Length == 3)
+                        string[] parts = value.Split('_');
+                        if (parts.Length == 3)
                         {
-                            _lastname = test[0];
-                            _firstname = test[1];
-                            _middlename = test[2];
+                            _lastname = parts[0];
+                            _firstname = parts[1];
+                            _middlename = parts[2];
                         }
-                        else if (test.Length == 4)
+                        else if (parts.Length == 4)
                         {
-                            _lastname = test[0];
-                            _firstname = test[1];
-                            _middlename = test[2];
+                            _lastname = parts[0];
+                            _firstname = parts[1];
+                            _middlename = parts[2];
                             int tmpby = 0;
                             // A fourth part that is not a number leaves by unchanged.
-                            if (Int32.TryParse(test[3], out tmpby))
+                            if (Int32.TryParse(parts[3], out tmpby))
                             {
                                 by = tmpby;
                             }
