@@ -587,38 +587,6 @@ namespace CCCreator
         }
 
         /// <summary>
-        /// Copies the columns and cell values of a grid into a new grid that sits on no form, for
-        /// storing in settings. Row clones carry cell types, so combo cells stay combo cells.
-        /// </summary>
-        public DataGridView CloneDataGrid(DataGridView mainDataGridView)
-        {
-            DataGridView dataGridView = new DataGridView();
-
-            // Cloning columns
-            if (dataGridView.Columns.Count == 0)
-                foreach (DataGridViewColumn dataGridViewColumn in mainDataGridView.Columns)
-                    dataGridView.Columns.Add(dataGridViewColumn.Clone() as DataGridViewColumn);
-
-            // Cloning rows
-            DataGridViewRow dataGridViewRow = new DataGridViewRow();
-            for (int i = 0; i < mainDataGridView.Rows.Count; i++)
-            {
-                dataGridViewRow = (DataGridViewRow)mainDataGridView.Rows[i].Clone();
-                int intColIndex = 0;
-                foreach (DataGridViewCell cell in mainDataGridView.Rows[i].Cells)
-                {
-                    dataGridViewRow.Cells[intColIndex].Value = cell.Value;
-                    intColIndex++;
-                }
-                dataGridView.Rows.Add(dataGridViewRow);
-            }
-            // Turned off so the copy gains no empty new-row line when it is cloned again.
-            dataGridView.AllowUserToAddRows = false;
-            dataGridView.Refresh();
-            return dataGridView;
-        }
-
-        /// <summary>
         /// Copies a grid's rows into a table that the settings can store: one column per grid
         /// column, and for a combo column one more that holds its list, one item a line.
         /// </summary>
